@@ -173,37 +173,35 @@ namespace Redim_Picture
                     buttonRedimensionner.Enabled = true;
 
                     string fileName = dlg.SafeFileName;
-                    // The extension is compared in lower case, but Replace below is
-                    // case-sensitive, so a name like "A.JPG" keeps its extension in the text box.
                     string extension = System.IO.Path.GetExtension(fileName).ToLower();
 
                     if (extension == ".jpg")
                     {
-                        fileName = dlg.SafeFileName.Replace(".jpg","");
+                        fileName = System.IO.Path.GetFileNameWithoutExtension(dlg.SafeFileName);
                         extension = ".jpg";
                         ComboBoxFormat.SelectedItem = "JPG";
                     }
                     else if (extension == ".jpeg")
                     {
-                        fileName = dlg.SafeFileName.Replace(".jpeg", "");
+                        fileName = System.IO.Path.GetFileNameWithoutExtension(dlg.SafeFileName);
                         extension = ".jpeg";
                         ComboBoxFormat.SelectedItem = "JPG";
                     }
                     else if (extension == ".png")
                     {
-                        fileName = dlg.SafeFileName.Replace(".png", "");
+                        fileName = System.IO.Path.GetFileNameWithoutExtension(dlg.SafeFileName);
                         extension = ".png";
                         ComboBoxFormat.SelectedItem = "PNG";
                     }
                     else if (extension == ".gif")
                     {
-                        fileName = dlg.SafeFileName.Replace(".gif", "");
+                        fileName = System.IO.Path.GetFileNameWithoutExtension(dlg.SafeFileName);
                         extension = ".gif";
                         ComboBoxFormat.SelectedItem = "GIF";
                     }
                     else if (extension == ".bmp")
                     {
-                        fileName = dlg.SafeFileName.Replace(".bmp", "");
+                        fileName = System.IO.Path.GetFileNameWithoutExtension(dlg.SafeFileName);
                         extension = ".bmp";
                         ComboBoxFormat.SelectedItem = "BMP";
                     }
@@ -277,7 +275,7 @@ namespace Redim_Picture
                     hauteur = numericUpDownHauteur.Value;
                     // Width is height divided by the ratio, truncated: height 300 with ratio 0.75
                     // gives 400.
-                    largeur = Math.Truncate(numericUpDownHauteur.Value *((decimal)1 / proportion));
+                    largeur = Math.Truncate(numericUpDownHauteur.Value / proportion);
                         
                 }
                    
