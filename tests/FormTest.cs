@@ -132,10 +132,9 @@ namespace Redim_Picture.Tests
             all.OfType<Button>().Single(button => button.Text == "Open" || button.Text == "Save").PerformClick();
         }
 
-        protected static string OpenPicture(MainWindow window, string path)
+        protected static void OpenPicture(MainWindow window, string path)
         {
             ClickAndAnswer(Find<Button>(window, "buttonOpenPicture"), dialog => AnswerFileDialog(dialog, path));
-            return path;
         }
 
         // The message box's title and its text, which only its private field holds; closes it.
