@@ -213,10 +213,27 @@ namespace Redim_Picture
                     
 
 
-                    // Image.FromStream reads from the stream here; the stream is closed later,
-                    // after the picture has been shown.
-                    monImage = Image.FromStream(str);
+                    // Image.FromStream needs its stream for as long as the image lives, so it reads
+                    // a copy in memory; the file's stream is closed below.
+                    System.IO.MemoryStream copie = new System.IO.MemoryStream();
+                    str.CopyTo(copie);
+                    try
+                    {
+                        monImage = Image.FromStream(copie);
+                    }
+                    catch (ArgumentException)
+                    {
+                        // Not a picture: the previous one, if any, stays.
+                        str.Close();
+                        PictureProperty.Enabled = buttonRedimensionner.Enabled = monImage != null;
+                        MessageBox.Show(RM.GetString("ImageInvalide"), RM.GetString("MainTitle"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        return;
+                    }
                     textBoxNamePicture.Text = fileName;
+                    if (PictureBox.Image != null)
+                    {
+                        PictureBox.Image.Dispose();
+                    }
                     PictureBox.Image = monImage;
     
 
@@ -230,9 +247,8 @@ namespace Redim_Picture
                     numericUpDownLargeur.Value = PictureBox.Image.Width;
                     numericUpDownHauteur.Value = PictureBox.Image.Height;
           
-                        // Matches the default locked state, in which only the width drives the
-                        // other value.
-                        numericUpDownHauteur.Enabled = false;
+                        // Height is locked only while proportions are kept and the width drives it.
+                        numericUpDownHauteur.Enabled = !checkBoxProportions.Checked || switchDimension;
 
                    ComboBoxFormat.SelectedText = extension.Replace(".","").ToUpper();
                 
@@ -292,6 +308,7 @@ namespace Redim_Picture
             if (checkBoxProportions.Checked)
             {
                 buttonSwitch.Enabled = true;
+                switchDimension = false;
                 numericUpDownLargeur.Enabled = true;
                 numericUpDownHauteur.Enabled = false;
             }
@@ -452,6 +469,7 @@ namespace Redim_Picture
                     }
 
                 }
+                img.Dispose();
          
         }
 
