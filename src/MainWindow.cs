@@ -274,7 +274,7 @@ namespace Redim_Picture
                 {
                   
                     largeur = numericUpDownLargeur.Value;
-                    hauteur = Math.Truncate(numericUpDownLargeur.Value * proportion);
+                    hauteur = Math.Truncate(Math.Round(numericUpDownLargeur.Value * proportion, 10));
                    
                 }
                    
@@ -290,8 +290,9 @@ namespace Redim_Picture
                 {
                     hauteur = numericUpDownHauteur.Value;
                     // Width is height divided by the ratio, truncated: height 300 with ratio 0.75
-                    // gives 400.
-                    largeur = Math.Truncate(numericUpDownHauteur.Value / proportion);
+                    // gives 400. Rounding to 10 decimals first drops the error of a ratio such as
+                    // 0.666...67, which would else give 599 for height 400 of a 600x400 picture.
+                    largeur = Math.Truncate(Math.Round(numericUpDownHauteur.Value / proportion, 10));
                         
                 }
                    

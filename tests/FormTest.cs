@@ -57,11 +57,11 @@ namespace Redim_Picture.Tests
             return window;
         }
 
-        // Writes an 800x600 red picture in the given format and returns its full path.
-        protected string WritePicture(string fileName, ImageFormat format)
+        // Writes a red picture, 800x600 unless told, in the given format and returns its full path.
+        protected string WritePicture(string fileName, ImageFormat format, int width = 800, int height = 600)
         {
             string path = Path.Combine(Pictures, fileName);
-            using (Bitmap picture = new Bitmap(800, 600))
+            using (Bitmap picture = new Bitmap(width, height))
             {
                 using (Graphics graphics = Graphics.FromImage(picture))
                 {

@@ -41,6 +41,9 @@ namespace Redim_Picture.Tests
             Assert.False(width.Enabled);
             height.Value = 300;
             Assert.Equal(400, width.Value);
+            // 400/600 is stored as 0.666...67: height 400 must still give width 600.
+            OpenPicture(window, WritePicture("wide.png", ImageFormat.Png, 600, 400));
+            Assert.Equal(600, width.Value);
 
             Find<Button>(window, "buttonSwitch").PerformClick();
             Assert.True(width.Enabled);
