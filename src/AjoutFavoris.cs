@@ -73,10 +73,10 @@ namespace Redim_Picture
                         // The file is read first so existing presets survive the rewrite below.
                         profilDS.ReadXml("./profil.xml");
                     }
-                    ProfilDS.ProfilRow profil = (ProfilDS.ProfilRow)profilDS.Profil.NewProfilRow();
+                    ProfilDS.ProfilRow profil = profilDS.Profil.NewProfilRow();
                     profil.Nom_profil = this.textBoxNomFavoris.Text;
-                    profil.Largeur = (decimal)largeur;
-                    profil.Hauteur = (decimal)hauteur;
+                    profil.Largeur = largeur;
+                    profil.Hauteur = hauteur;
                     profilDS.Profil.Rows.Add(profil);
                     profilDS.WriteXml("./profil.xml");
                     // Setting DialogResult closes the modal dialog.

@@ -494,8 +494,8 @@ namespace Redim_Picture
     float nPercentW = 0;
     float nPercentH = 0;
 
-    nPercentW = ((float)Width / (float)sourceWidth);
-    nPercentH = ((float)Height / (float)sourceHeight);
+    nPercentW = ((float)Width / sourceWidth);
+    nPercentH = ((float)Height / sourceHeight);
     if (nPercentH < nPercentW)
     {
         nPercent = nPercentH;
