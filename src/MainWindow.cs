@@ -384,13 +384,13 @@ namespace Redim_Picture
             // After the dialog, the list is reloaded from profil.xml.
             if (form.DialogResult == DialogResult.OK)
             {
-                ProfilDS f = new ProfilDS();
+                ProfilDS ds = new ProfilDS();
                 if (File.Exists("./profil.xml"))
                 {
 
-                    f.ReadXml("./profil.xml");
+                    ds.ReadXml("./profil.xml");
                 }
-                listBoxFavoris.DataSource = f.Profil;
+                listBoxFavoris.DataSource = ds.Profil;
 
                 listBoxFavoris.DisplayMember = "Nom_Profil";
             }
@@ -404,18 +404,18 @@ namespace Redim_Picture
             }
             else
             {
-                ProfilDS f = new ProfilDS();
+                ProfilDS ds = new ProfilDS();
                 if (File.Exists("./profil.xml"))
                 {
 
-                    f.ReadXml("./profil.xml");
+                    ds.ReadXml("./profil.xml");
                 }
                 // Removes the row by the list's index, then rewrites the whole file and rebinds
                 // the list.
-                f.Profil.Rows.RemoveAt(listBoxFavoris.SelectedIndex);
+                ds.Profil.Rows.RemoveAt(listBoxFavoris.SelectedIndex);
 
-                f.WriteXml("./profil.xml");
-                listBoxFavoris.DataSource = f.Profil;
+                ds.WriteXml("./profil.xml");
+                listBoxFavoris.DataSource = ds.Profil;
 
                 listBoxFavoris.DisplayMember = "Nom_Profil";
             }
