@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 
-using Redim_Picture;
 
 using System.Globalization;
 using System.Resources;

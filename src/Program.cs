@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 
-using Redim_Picture;
 
 namespace Redim_Picture
 {
